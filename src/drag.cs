@@ -42,7 +42,7 @@ public class Drag : MonoBehaviour
         {
             SharedClass.play_sound("dragging");
         }
-        if (gameObject.transform.name=="things")
+        if (gameObject.transform.tag == "things")
         {
             SharedClass.enable_Rnderer("indicator1");
         }
@@ -156,7 +156,7 @@ public class Drag : MonoBehaviour
         {
             SharedClass.disable_Rnderer("indicator1");
         }
-        if (gameObject.transform.name == "things2")
+        if (gameObject.transform.tag == "things2")
         {
             SharedClass.play_sound("click5");
             SharedClass.disable_Rnderer("indicator2");

@@ -26,7 +26,7 @@ public abstract class World
     protected GameObject Make(string name, params Type[] components)
     {
         var go = new GameObject(name);
-        go.transform.position = new Vector3(-50f, 10f + 3f * placed++, 0f);
+        go.transform.position = new Vector3(0f, 10f + 3f * placed++, 0f);
         foreach (var type in components) go.AddComponent(type);
         return go;
     }
