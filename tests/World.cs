@@ -52,7 +52,7 @@ public abstract class World
     protected static bool Shown(string name) => Get<SpriteRenderer>(name).enabled;
 
     protected static bool Playing(string name) =>
-        GameObject.Find(name).GetComponent<AudioSource>()?.isPlaying ?? Get<ParticleSystem>(name).isPlaying;
+        (Get<AudioSource>(name)?.isPlaying ?? false) || (Get<ParticleSystem>(name)?.isPlaying ?? false);
 
     protected static Vector3 At(string name) => GameObject.Find(name).transform.position;
 
