@@ -71,6 +71,16 @@ public class collider2 : MonoBehaviour
             }
         }
 
+        if (this.gameObject.transform.name == "cone_choclate" && col.gameObject.transform.name.StartsWith("cake_"))
+        {
+            used1 |= col.gameObject.transform.name == "cake_1";
+            used2 |= col.gameObject.transform.name == "cake_2";
+            used3 |= col.gameObject.transform.name == "cake_3";
+            used4 |= col.gameObject.transform.name == "cake_4";
+            SharedClass.DestroyDrag(this.gameObject);
+            this.gameObject.GetComponent<BoxCollider>().enabled = false;
+            SharedClass.play_sound("dragging");
+        }
         if (this.gameObject.transform.name == "collider_dough_plane" && col.gameObject.transform.name == "Tool1")
         {
         }

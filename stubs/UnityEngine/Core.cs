@@ -155,8 +155,9 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine, null);
 
+        /// <summary>A method that is not a coroutine is not run.</summary>
         public Coroutine StartCoroutine(string methodName) =>
-            Host.StartRoutine(this, (IEnumerator)Host.Call(this, methodName, run: false), methodName);
+            Host.StartRoutine(this, Host.Call(this, methodName, run: false) as IEnumerator, methodName);
 
         /// <summary>Stops every coroutine this script started under that name.</summary>
         public void StopCoroutine(string methodName) => Host.StopRoutines(r => r.owner == this && r.name == methodName);

@@ -313,7 +313,7 @@ namespace UnityEngine
         {
             if (!(target is MonoBehaviour script)) return null;
             var info = Find(script.GetType(), method);
-            if (info == null) return null;
+            if (info == null || (!run && info.ReturnType != typeof(IEnumerator))) return null;
             object result;
             try
             {
