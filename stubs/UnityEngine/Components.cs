@@ -55,7 +55,7 @@ namespace UnityEngine
 
     public sealed class AudioSource : Behaviour
     {
-        internal readonly List<AudioClip> oneShots = new List<AudioClip>();
+        internal List<AudioClip> oneShots = new List<AudioClip>();
 
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;

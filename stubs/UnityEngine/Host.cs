@@ -149,7 +149,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Scripts() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>());
 
         static IEnumerable<Transform> Tree(Transform t) => new[] { t }.Concat(t.children.ToList().SelectMany(Tree));
 
@@ -259,7 +259,7 @@ namespace UnityEngine
                 field.go = copy;
                 if (field is Behaviour b) b.awake = false;
                 if (field is MonoBehaviour m) m.started = false;
-                if (field is AudioSource) ((AudioSource)field).oneShots.Clear();
+                if (field is AudioSource audio) audio.oneShots = new List<AudioClip>();
                 copy.components.Add(field);
             }
             foreach (var child in source.transform.children) Clone(child.gameObject, copy.transform);
