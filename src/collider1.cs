@@ -80,7 +80,7 @@ public class collider1 : MonoBehaviour
         if (this.gameObject.transform.name == "collider_Ingredients")
         {
             GameManager.Instance.thingsCount++;
-            SharedClass.DestroyDrag(this.gameObject);
+            SharedClass.DestroyDrag(col.gameObject);
             StartCoroutine("particleComplete");
             if (col.gameObject.transform.name == "1")
             {

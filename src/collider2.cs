@@ -71,7 +71,7 @@ public class collider2 : MonoBehaviour
             }
         }
 
-        if (this.gameObject.transform.name == "cone_choclate" && col.gameObject.transform.name.StartsWith("cake_"))
+        if (this.gameObject.transform.name == "cone_choclate" && col.gameObject.transform.name == "cake_" + (GameManager.Instance.Choclate_count + 1))
         {
             used1 |= col.gameObject.transform.name == "cake_1";
             used2 |= col.gameObject.transform.name == "cake_2";

@@ -193,7 +193,7 @@ public class scene5_1 : MonoBehaviour
 		if(name=="Next_pots")
 		{
 			Invoke("particlePlay",1);
-			iTween.ScaleTo(GameObject.Find("Next_pots"),iTween.Hash("x",-6f,"easetype",iTween.EaseType.easeInBounce,"speed",3f,"islocal",true));
+			iTween.MoveTo(GameObject.Find("Next_pots"),iTween.Hash("x",-6f,"easetype",iTween.EaseType.easeInBounce,"speed",3f,"islocal",true));
 			iTween.MoveTo (GameObject.Find ("back1"), iTween.Hash ("x", -7.22, "easetype", iTween.EaseType.linear, "speed", 5f, "islocal", true)); 
 			// The one-second delay staggers back2 behind back1; its completion reloads the scene
 			// through ReplayScene.

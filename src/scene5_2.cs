@@ -99,6 +99,7 @@ public class scene5_2 : MonoBehaviour
 	{
 		LoadingScene.SceneNumber = 8;
 		SceneManager.LoadScene("LoadingScene");
+		GameManager.Instance.takeOut_baked = 0;
 		GameObject.Find ("click4").GetComponent<AudioSource> ().Play ();
 
 

@@ -295,9 +295,20 @@ public class DecorationTests : World
             Make("cake_" + i, new Vector3(-2 - 2 * i, -3, 0), typeof(Image), typeof(BoxCollider)).GetComponent<Image>().fillAmount = 0f;
         }
         Host.Frame();
+        DragTo(cone, "cake_3");
+        Host.Run(1f);
+        Assert.Equal(0f, Get<Image>("cake_3").fillAmount);
+        Assert.NotNull(cone.GetComponent<Drag>());
 
         for (int i = 1; i <= 4; i++)
         {
+            if (i == 2)
+            {
+                DragTo(cone, "cake_1");
+                Host.Run(1f);
+                Assert.Equal(1, Game.Choclate_count);
+                Assert.NotNull(cone.GetComponent<Drag>());
+            }
             DragTo(cone, "cake_" + i);
             Assert.Null(cone.GetComponent<Drag>());
             Assert.False(cone.GetComponent<BoxCollider>().enabled);

@@ -30,6 +30,12 @@ public class IngredientsTests : World
         Game.thingsCount = 4;
         Host.Frame();
         Assert.Equal(0, Game.thingsCount);
+        for (int i = 0; i < 2; i++)
+        {
+            DragTo(GameObject.Find("1"), Bowl);
+            Host.Run(0.1f);
+        }
+        Assert.Equal(1, Game.thingsCount);
 
         for (int i = 1; i <= 7; i++)
         {

@@ -79,8 +79,12 @@ public class OvenTests : World
         GameObject.Find("collider_baking2").SendMessage("baking22");
         Host.Run(1f);
         Near(-3.37f, At("Next_pots").x);
+        var scale = GameObject.Find("Next_pots").transform.localScale;
         Tap(GameObject.Find("Next_pots"));
-        Host.Run(2.5f);
+        Host.Run(1f);
+        Near(-6f, GameObject.Find("Next_pots").transform.localPosition.x);
+        Near(scale, GameObject.Find("Next_pots").transform.localScale);
+        Host.Run(1.5f);
         Assert.Equal(new[] { "Scene5_1" }, loaded);
         Assert.Equal(1, Game.ovenCount);
 
@@ -162,7 +166,7 @@ public class OvenTests : World
         Near(3.35f, At("next").x);
 
         Object.FindObjectOfType<scene5_2>().next();
-        Assert.Equal(8, LoadingScene.SceneNumber);
+        Assert.Equal((8, 0), (LoadingScene.SceneNumber, Game.takeOut_baked));
     }
 
     [Fact]
