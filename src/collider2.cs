@@ -179,7 +179,7 @@ public class collider2 : MonoBehaviour
 
             StartCoroutine("particleComplete");
 
-            SharedClass.disable_boxcollider("collider_takingOut");
+            SharedClass.disable_boxcollider("collider_placing");
 
             SharedClass.DestroyDrag(col.gameObject);
 

@@ -37,8 +37,8 @@ public class m_script1 : MonoBehaviour
             // counts dots from any of them.
             GameManager.Instance.dotsCount_1++;
 
-            // Every dot past 122 meets this check again and restarts the cone's move.
-            if (GameManager.Instance.dotsCount_1 >= 122)
+            // Only the 122nd dot sends the cone out, so later dots do not restart its move.
+            if (GameManager.Instance.dotsCount_1 == 122)
             {
                 Debug.Log("11");
 

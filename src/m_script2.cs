@@ -35,8 +35,8 @@ public class m_script2 : MonoBehaviour
             // from an earlier fill count toward this limit.
             GameManager.Instance.dotsCount_1++;
 
-            // At 100 dots "cone (1)" loses Drag and slides out; later dots meet this check again.
-            if (GameManager.Instance.dotsCount_1 >= 100)
+            // At 100 dots "cone (1)" loses Drag and slides out; later dots do not send it out again.
+            if (GameManager.Instance.dotsCount_1 == 100)
             {
                 Debug.Log("11");
 

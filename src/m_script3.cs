@@ -36,7 +36,7 @@ public class m_script3 : MonoBehaviour
 
             // At 50 dots Drag is removed and the cone leaves, and goingOut runs when the tween
             // ends.
-            if (GameManager.Instance.dotsCount_1 >= 50)
+            if (GameManager.Instance.dotsCount_1 == 50)
             {
                 Debug.Log("11");
 

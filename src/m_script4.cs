@@ -34,8 +34,8 @@ public class m_script4 : MonoBehaviour
             // class, so dots counted earlier count here too.
             GameManager.Instance.dotsCount_1++;
 
-            // 37 dots end this step; any further dot meets this check again.
-            if (GameManager.Instance.dotsCount_1 >= 37)
+            // 37 dots end this step; further dots do not send the cone out again.
+            if (GameManager.Instance.dotsCount_1 == 37)
             {
                 Debug.Log("11");
 

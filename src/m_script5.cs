@@ -34,8 +34,8 @@ public class m_script5 : MonoBehaviour
             // class, so dots counted earlier count here too.
             GameManager.Instance.dotsCount_1++;
 
-            // 40 dots end this step; later dots meet this check again.
-            if (GameManager.Instance.dotsCount_1 >= 40)
+            // 40 dots end this step; later dots do not send the cone out again.
+            if (GameManager.Instance.dotsCount_1 == 40)
             {
                 Debug.Log("11");
 

@@ -33,7 +33,7 @@ public class m_script6 : MonoBehaviour {
             // This counter is shared on GameManager, so any script incrementing it moves toward
             // this threshold.
             GameManager.Instance.dotsCount_1++;
-            if (GameManager.Instance.dotsCount_1>=44)
+            if (GameManager.Instance.dotsCount_1==44)
             {
                 Debug.Log("11");
                 // Drag is removed before the tween so the player cannot pull the cone against it.

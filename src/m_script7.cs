@@ -29,7 +29,7 @@ public class m_script7 : MonoBehaviour {
 
             GameManager.Instance.dotsCount_1++;
             // This area locks the cone after 13 uncovered tiles on the shared GameManager counter.
-            if (GameManager.Instance.dotsCount_1 >= 13)
+            if (GameManager.Instance.dotsCount_1 == 13)
             {
                 Debug.Log("11");
                 Destroy(GameObject.Find("cone (6)").GetComponent<Drag>());

@@ -6,11 +6,11 @@ using UnityEngine.Advertisements;
 public class scene10 : MonoBehaviour {
     int count;
     /// <summary>
-    /// Components added below also receive Start, so every copy reruns this method, with its own
-    /// particle and blink loops. The GetComponent checks stop copies from adding further copies.
+    /// Components added below also receive Start; a copy on an "eat" piece leaves at once, so only
+    /// this object runs the particle and blink loops.
     /// </summary>
     IEnumerator Start() {
-        
+        if (gameObject.tag == "eat") yield break;
         StartCoroutine("particleComplete");
         
               

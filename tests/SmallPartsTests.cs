@@ -6,14 +6,18 @@ using Xunit;
 public class SmallPartsTests : World
 {
     [Fact]
-    public void Background_sound_survives_a_scene_load_and_the_rest_does_not()
+    public void Background_sound_survives_a_scene_load_the_rest_and_a_reloaded_copy_do_not()
     {
+        GameObject copy = null;
+        SceneManager.sceneLoaded += (scene, mode) => copy = Make("music", typeof(AudioSource), typeof(BgSoundScript));
         var music = Make("music", typeof(AudioSource), typeof(BgSoundScript));
         music.GetComponent<AudioSource>().Play();
         Make("other");
         Host.Frame();
-        SceneManager.LoadScene("Next");
+        SceneManager.LoadScene("Menu");
         Host.Frame();
+        Host.Frame();
+        Assert.False(copy);
         Assert.Same(music, GameObject.Find("music"));
         Assert.True(Playing("music"));
         Assert.Null(GameObject.Find("other"));

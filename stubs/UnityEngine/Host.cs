@@ -53,9 +53,10 @@ namespace UnityEngine
         /// <summary>Game time of one frame, in seconds.</summary>
         public static float FrameTime = 0.02f;
 
-        /// <summary>Empties the world and everything the stand-ins recorded.</summary>
+        /// <summary>Empties the world (its objects count as destroyed) and everything the stand-ins recorded.</summary>
         public static void Reset()
         {
+            foreach (var c in objects.SelectMany(o => o.components.Append<Object>(o))) c.destroyed = true;
             objects.Clear(); destroyQueue.Clear(); invokes.Clear(); routines.Clear();
             pointerQueue.Clear(); touching.Clear(); pressed = null; pendingScene = null;
             now = 0; frame = 0;
